@@ -123,10 +123,10 @@ namespace ColumnKL
         public ColumnKL()
         {
             this.Load += ColumnKL_Load;
-            // Xjt holds up to 300 joints, and Def0 and Def1 hold 3 DOFs per joint. The segment
-            // arrays hold 10 segments, and Dpeak and Fpeak hold 3000 steps. bnApply_Click and
-            // bnAdd_Click keep to these sizes.
-            Xjt = new float[301];
+            // Xjt holds the mesh of up to 10 segments of 40 points (391 joints), and Def0 and Def1
+            // hold 3 DOFs for each of up to 300 joints. The segment arrays hold 10 segments, and
+            // Dpeak and Fpeak hold 3000 steps. bnApply_Click and bnAdd_Click keep to these sizes.
+            Xjt = new float[391];
             Def0 = new double[901];
             Def1 = new double[901];
             Si = new float[11];
@@ -2380,6 +2380,10 @@ namespace ColumnKL
         {
             checked
             {
+                if (!this.ckInput0())
+                {
+                    return;
+                }
                 Font fontText = new Font("times new roman", 8f, FontStyle.Regular);
                 Font fontTitle = new Font("arial", 10f, FontStyle.Bold);
                 Font fontSmall = new Font("times new roman", 7f, FontStyle.Regular);
@@ -2389,10 +2393,6 @@ namespace ColumnKL
                 Pen penRed2 = new Pen(Color.Red, 2f);
                 Pen penBlue = new Pen(Color.Blue);
                 Pen penGray = new Pen(Color.LightGray);
-                if (!this.ckInput0())
-                {
-                    return;
-                }
                 float totalLength = 0f;
                 int lastSeg = this.Ns - 1;
                 for (int i = 0; i <= lastSeg; i++)
@@ -2642,10 +2642,11 @@ namespace ColumnKL
                             graphics.DrawLine(penBlue, xPoint, yPoint, xNext, yNext);
                         }
                     }
-                    // The two step-number marks appear only after a run has finished (P3 = 1). The
-                    // largest Dmax between those steps, clamped to the steps actually run, is
-                    // reported. If the first step is set above the second, it is reset to 1.
-                    if (this.P3 > 0)
+                    // The two step-number marks appear only after a run has finished (P3 = 1) and
+                    // while both boxes hold a number. The largest Dmax between those steps, clamped
+                    // to the steps actually run, is reported. If the first step is set above the
+                    // second, it is reset to 1.
+                    if (this.P3 > 0 && Module1.ckMore0(this.txtjStep1.Text) && Module1.ckMore0(this.txtjStep2.Text))
                     {
                         this.jStep1 = Conversions.ToInteger(Module1.Format0(Conversions.ToDouble(this.txtjStep1.Text), 0));
                         this.jStep2 = Conversions.ToInteger(Module1.Format0(Conversions.ToDouble(this.txtjStep2.Text), 0));
@@ -2714,6 +2715,7 @@ namespace ColumnKL
                 fontText.Dispose();
                 fontTitle.Dispose();
                 fontSmall.Dispose();
+                graphics.Dispose();
             }
         }
 
@@ -2805,12 +2807,14 @@ namespace ColumnKL
             Font font = new Font("times new roman", 8f, FontStyle.Italic);
             if (this.optMetric.Checked)
             {
-                picPlan.DrawString(Module1.Format0(Load8, 1) + " kN", font, new SolidBrush(Color.Black), xEnd - 80f, yEnd);
+                picPlan.DrawString(Module1.Format0(Load8, 1) + " kN", font, Brushes.Black, xEnd - 80f, yEnd);
             }
             else
             {
-                picPlan.DrawString(Module1.Format0(Load8, 1) + " kips", font, new SolidBrush(Color.Black), xEnd - 80f, yEnd);
+                picPlan.DrawString(Module1.Format0(Load8, 1) + " kips", font, Brushes.Black, xEnd - 80f, yEnd);
             }
+            pen.Dispose();
+            font.Dispose();
         }
 
         /// <summary>
@@ -2833,12 +2837,14 @@ namespace ColumnKL
             Font font = new Font("times new roman", 8f, FontStyle.Italic);
             if (this.optMetric.Checked)
             {
-                picPlan.DrawString("0.5 kN", font, new SolidBrush(Color.Black), x1 + 2f, yEnd + 8f);
+                picPlan.DrawString("0.5 kN", font, Brushes.Black, x1 + 2f, yEnd + 8f);
             }
             else
             {
-                picPlan.DrawString("0.1 kips", font, new SolidBrush(Color.Black), x1 + 2f, yEnd + 8f);
+                picPlan.DrawString("0.1 kips", font, Brushes.Black, x1 + 2f, yEnd + 8f);
             }
+            pen.Dispose();
+            font.Dispose();
         }
 
         private void drawGan(Graphics picL, float k0, float L, float x1, float y1)
@@ -2987,7 +2993,7 @@ namespace ColumnKL
                 this.getDispList();
                 this.Es = Conversions.ToSingle(Module1.Format0(Conversions.ToDouble(this.txtE0.Text), 0));
                 this.FStep = Conversions.ToSingle(Module1.Format0(Conversions.ToDouble(this.txtFStep.Text), 0));
-                this.Limit = Conversions.ToSingle(Module1.Format0(Conversions.ToDouble(this.txtLimit.Text), 0));
+                this.Limit = Conversions.ToSingle(Module1.Format0(Conversions.ToDouble(this.txtLimit.Text), 2));
                 // The theoretical Euler load and its step number are computed before the loop. The
                 // graph uses them to size its axes even when the run stops early.
                 this.GetExpectCrKL();
@@ -3480,8 +3486,7 @@ namespace ColumnKL
         {
             checked
             {
-                // The element length is rounded to an integer only to form cos and sin.
-                int length = (int)Math.Round(Math.Pow(Math.Pow((double)(x2 - x1), 2.0) + Math.Pow((double)(y2 - y1), 2.0), 0.5));
+                float length = (float)Math.Pow(Math.Pow((double)(x2 - x1), 2.0) + Math.Pow((double)(y2 - y1), 2.0), 0.5);
                 for (int i = 0; i <= 5; i++)
                 {
                     for (int j = 0; j <= 5; j++)
@@ -3653,7 +3658,7 @@ namespace ColumnKL
         {
             checked
             {
-                int[] newSi = new int[11];
+                float[] newSi = new float[11];
                 float[] newAi = new float[11];
                 float[] newIi = new float[11];
                 float[] newHi = new float[11];
@@ -3676,7 +3681,7 @@ namespace ColumnKL
                     {
                         if (j < i)
                         {
-                            newSi[j - 1] = (int)Math.Round((double)this.Si[j - 1]);
+                            newSi[j - 1] = this.Si[j - 1];
                             newAi[j - 1] = this.Ai[j - 1];
                             newIi[j - 1] = this.Ii[j - 1];
                             newHi[j - 1] = this.Hi[j - 1];
@@ -3685,7 +3690,7 @@ namespace ColumnKL
                         }
                         if (j >= i)
                         {
-                            newSi[j] = (int)Math.Round((double)this.Si[j - 1]);
+                            newSi[j] = this.Si[j - 1];
                             newAi[j] = this.Ai[j - 1];
                             newIi[j] = this.Ii[j - 1];
                             newHi[j] = this.Hi[j - 1];
@@ -3693,7 +3698,7 @@ namespace ColumnKL
                             newYNi[j] = this.YNi[j - 1];
                         }
                     }
-                    newSi[i - 1] = (int)Math.Round((double)Si0);
+                    newSi[i - 1] = Si0;
                     newAi[i - 1] = Ai0;
                     newIi[i - 1] = Ii0;
                     newHi[i - 1] = Hi0;
@@ -4157,7 +4162,7 @@ namespace ColumnKL
                 this.Label43.Text = "mm";
                 this.txtAi.Text = Module1.Format0(Conversions.ToSingle(this.txtAi.Text) * 645.16, 0);
                 this.Label42.Text = "mm^2";
-                this.txtIi.Text = Module1.Format0(Conversions.ToSingle(this.txtIi.Text) * 416231.4255999999 / 1000000.0, 0);
+                this.txtIi.Text = Module1.Format0(Conversions.ToSingle(this.txtIi.Text) * 416231.4255999999 / 1000000.0, 2);
                 this.Label2.Text = "10^6 mm^4";
                 this.txthi.Text = Module1.Format0(Conversions.ToSingle(this.txthi.Text) * 25.4, 0);
                 this.Label1.Text = "mm";
@@ -4172,7 +4177,7 @@ namespace ColumnKL
                 {
                     this.Si[i] = Conversions.ToSingle(Module1.Format0(this.Si[i] * 25.4, 0));
                     this.Ai[i] = Conversions.ToSingle(Module1.Format0(this.Ai[i] * 645.16, 0));
-                    this.Ii[i] = Conversions.ToSingle(Module1.Format0(this.Ii[i] * 416231.4255999999 / 1000000.0, 0));
+                    this.Ii[i] = Conversions.ToSingle(Module1.Format0(this.Ii[i] * 416231.4255999999 / 1000000.0, 2));
                     this.Hi[i] = Conversions.ToSingle(Module1.Format0(this.Hi[i] * 25.4, 0));
                     this.Fi[i] = Conversions.ToSingle(Module1.Format0(this.Fi[i] * 4.448, 0));
                 }

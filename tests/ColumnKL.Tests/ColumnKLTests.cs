@@ -218,6 +218,30 @@ namespace ColumnKL.Tests
                 form.txtFStep.Text = "20";
                 Apply(form, out cf, out kl);
                 Assert.InRange(kl, 15700, 16500);
+
+                // Imperial: the 0.4 in. limit stays 0.4, and elements of about 1.5 in. keep their
+                // own lengths. A 58 + 47 in. pinned column of a 3 in. section buckles near its
+                // Euler load of 78 kips, at KL = 105 in.
+                form.bnUn.PerformClick();
+                form.ddlLeft.SelectedIndex = 1;
+                form.ddlRight.SelectedIndex = 0;
+                form.optImp.Checked = true;
+                form.txtLimit.Text = "0.4";
+                form.txtFStep.Text = "18";
+                Apply(form, out cf, out kl);
+                Assert.InRange(cf, 1500, 1546);
+                form.bnUn.PerformClick();
+                Enter(form, 1, "58", "-1", "0");
+                form.txtAi.Text = "2.59";
+                form.txthi.Text = "3";
+                form.txtIi.Text = "3.02";
+                form.bnUpdate.PerformClick();
+                Enter(form, 2, "47", "0", "0");
+                form.bnAdd.PerformClick();
+                form.txtLimit.Text = "1";
+                form.txtFStep.Text = "1";
+                Apply(form, out cf, out kl);
+                Assert.InRange(kl, 103, 108);
             }
         }
 
@@ -238,6 +262,15 @@ namespace ColumnKL.Tests
                 Assert.StartsWith(" No result", form.mess0.Text);
                 Assert.Equal("0", form.txtCr.Text);
                 Assert.Equal("0", form.txtKL.Text);
+
+                form.bnUn.PerformClick();
+                for (int segment = 2; segment <= 10; segment++)
+                {
+                    Enter(form, segment, "8000", "0", "0");
+                    form.bnAdd.PerformClick();
+                }
+                form.bnApply.PerformClick();
+                Assert.Equal("too many joints, reduce segments", form.mess0.Text);
             }
         }
 
@@ -282,7 +315,6 @@ namespace ColumnKL.Tests
                 form.txtjStep1.Focus();
                 Application.DoEvents();
                 Assert.Equal("Input N/A", form.txtjStep2.Text);
-                form.txtjStep2.Text = "138";
                 form.ddlShow.SelectedIndex = 1;
                 Assert.True(form.ddlShowBuckle.Enabled);
             }
