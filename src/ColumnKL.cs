@@ -2042,14 +2042,14 @@ namespace ColumnKL
                                 // The gap is split into roughly equal parts of at most about
                                 // maxLen. A gap up to 1.5·maxLen rounds to a single part, and then
                                 // no point is added.
-                                int parts = (int)Math.Round(Math.Round((double)((points[i, j + 1] - points[i, j]) / maxLen)));
-                                float step = (points[i, j + 1] - points[i, j]) / (float)parts;
+                                int parts = (int)Math.Round((points[i, j + 1] - points[i, j]) / maxLen);
+                                float step = (points[i, j + 1] - points[i, j]) / parts;
                                 if (parts > 1)
                                 {
                                     int lastPart = parts - 1;
                                     for (int k = 1; k <= lastPart; k++)
                                     {
-                                        added[count] = points[i, j] + step * (float)k;
+                                        added[count] = points[i, j] + step * k;
                                         count++;
                                     }
                                 }
@@ -2067,7 +2067,7 @@ namespace ColumnKL
                         }
                         if (ne[i] > 40)
                         {
-                            maxLen = (float)((double)maxLen * 1.1);
+                            maxLen = (float)(maxLen * 1.1);
                             retry = true;
                             break;
                         }
@@ -2174,15 +2174,15 @@ namespace ColumnKL
                 int selectedIndex = this.ddlSelSeg.SelectedIndex;
                 if (this.Unit0 == 1)
                 {
-                    this.Crex = (float)(9.869587728099999 * this.Es * (double)this.Ii[selectedIndex] * 1000000.0 / Math.Pow(length, 2.0) / 1000.0);
+                    this.Crex = (float)(9.869587728099999 * this.Es * this.Ii[selectedIndex] * 1000000.0 / Math.Pow(length, 2.0) / 1000.0);
                 }
                 else
                 {
-                    this.Crex = (float)(9.869587728099999 * this.Es * (double)this.Ii[selectedIndex] / Math.Pow(length, 2.0));
+                    this.Crex = (float)(9.869587728099999 * this.Es * this.Ii[selectedIndex] / Math.Pow(length, 2.0));
                 }
                 // Adding Fi (negative in compression) removes the load already present, so istepEx
                 // counts only the increments needed to reach Crex.
-                this.istepEx = (int)Math.Round((double)((this.Crex + this.Fi[selectedIndex]) / this.FStep));
+                this.istepEx = (int)Math.Round((this.Crex + this.Fi[selectedIndex]) / this.FStep);
                 this.Limitex = (float)(length / 500.0);
             }
         }
@@ -2194,7 +2194,7 @@ namespace ColumnKL
         {
             checked
             {
-                float result = default(float);
+                float result = 0f;
                 float[] bounds = new float[11];
                 int count = this.Ns;
                 for (int i = 0; i <= count; i++)
@@ -2235,7 +2235,7 @@ namespace ColumnKL
                     forces[i] = this.Fi[i];
                 }
                 int selectedIndex = this.ddlSelSeg.SelectedIndex;
-                forces[selectedIndex] -= (float)this.istep * this.FStep;
+                forces[selectedIndex] -= this.istep * this.FStep;
                 for (int i = 1; i <= lastSeg; i++)
                 {
                     forces[i] += forces[i - 1];
@@ -2253,7 +2253,7 @@ namespace ColumnKL
         {
             checked
             {
-                float result = default(float);
+                float result = 0f;
                 float[] bounds = new float[11];
                 float[] forces = new float[11];
                 int count = this.Ns;
@@ -2271,7 +2271,7 @@ namespace ColumnKL
                     forces[i] = this.Fi[i];
                 }
                 int selectedIndex = this.ddlSelSeg.SelectedIndex;
-                forces[selectedIndex] -= (float)this.istep * this.FStep;
+                forces[selectedIndex] -= this.istep * this.FStep;
                 for (int i = 1; i <= lastSeg; i++)
                 {
                     forces[i] += forces[i - 1];
@@ -2295,7 +2295,7 @@ namespace ColumnKL
         {
             checked
             {
-                float result = default(float);
+                float result = 0f;
                 float[] bounds = new float[11];
                 int count = this.Ns;
                 for (int i = 0; i <= count; i++)
@@ -2328,7 +2328,7 @@ namespace ColumnKL
         {
             checked
             {
-                int insertAt = default(int);
+                int insertAt = 0;
                 float[,] temp = new float[11, 501];
                 int last = Ne[i] - 1;
                 for (int j = 0; j <= last; j++)
@@ -2528,12 +2528,12 @@ namespace ColumnKL
                                 float yDefNext;
                                 if (this.ddlShowBuckle.SelectedIndex == 0)
                                 {
-                                    xDefNext = (float)(xNext + 100.0 * this.Def1[3 * (i + 2) - 2] / (double)defScale);
+                                    xDefNext = (float)(xNext + 100.0 * this.Def1[3 * (i + 2) - 2] / defScale);
                                     yDefNext = yNext;
                                 }
                                 else
                                 {
-                                    xDefNext = (float)(xNext + 100.0 * this.Def0[3 * (i + 2) - 2] / (double)defScale);
+                                    xDefNext = (float)(xNext + 100.0 * this.Def0[3 * (i + 2) - 2] / defScale);
                                     yDefNext = yNext;
                                 }
                                 graphics.DrawLine(penMagenta, xDef, yDef, xDefNext, yDefNext);
@@ -2554,19 +2554,19 @@ namespace ColumnKL
                     // tick, 90 steps over 700 px, or about 7.8 px per step.
                     if (this.istepEx > this.istep)
                     {
-                        stepsPerTick = (int)Math.Round(Math.Ceiling((double)this.istepEx / 10.0));
+                        stepsPerTick = (int)Math.Ceiling(this.istepEx / 10.0);
                     }
                     else
                     {
-                        stepsPerTick = (int)Math.Round(Math.Ceiling((double)this.istep / 10.0));
+                        stepsPerTick = (int)Math.Ceiling(this.istep / 10.0);
                     }
-                    float scale = (float)(700.0 / (double)(10 * stepsPerTick));
+                    float scale = (float)(700.0 / (10 * stepsPerTick));
                     float centerX = 600f;
                     float centerY = 400f;
                     float xTop = centerX;
-                    float yTop = centerY - (float)(10 * stepsPerTick) * scale / 2f;
+                    float yTop = centerY - 10 * stepsPerTick * scale / 2f;
                     float xBottom = centerX;
-                    float yBottom = centerY + (float)(10 * stepsPerTick) * scale / 2f;
+                    float yBottom = centerY + 10 * stepsPerTick * scale / 2f;
                     graphics.DrawLine(penBlack2, xTop, yTop, xBottom, yBottom);
                     graphics.DrawString("Cf/Dmax vs Force Step", fontTitle, new SolidBrush(Color.Black), centerX - 80f, 780f);
                     graphics.DrawString(" Force Step Number", fontSmall, new SolidBrush(Color.Blue), xTop - 210f, yTop - 15f);
@@ -2588,7 +2588,7 @@ namespace ColumnKL
                         string label = (stepsPerTick * tick).ToString();
                         graphics.DrawString(label, fontSmall, new SolidBrush(Color.Black), xLine - 200f, yLine);
                         graphics.DrawLine(penGray, xLine - 200f, yLine, xLine + 200f, yLine);
-                        yLine += scale * (float)stepsPerTick;
+                        yLine += scale * stepsPerTick;
                         tick++;
                     } while (tick <= 10);
                     float peak = Math.Abs(this.Dpeak[0]);
@@ -2609,11 +2609,11 @@ namespace ColumnKL
                     for (int i = 0; i <= lastStep; i++)
                     {
                         float xPoint = xTop + 200f * this.Dpeak[i] / peak;
-                        float yPoint = yTop + scale * (float)i;
+                        float yPoint = yTop + scale * i;
                         if (i < this.istep - 1)
                         {
                             float xNext = xTop + 200f * this.Dpeak[i + 1] / peak;
-                            float yNext = yTop + scale * (float)(i + 1);
+                            float yNext = yTop + scale * (i + 1);
                             graphics.DrawLine(penMagenta, xPoint, yPoint, xNext, yNext);
                         }
                     }
@@ -2634,11 +2634,11 @@ namespace ColumnKL
                     for (int i = 0; i <= lastStep; i++)
                     {
                         float xPoint = xTop + 100f * this.Fpeak[i] / peak;
-                        float yPoint = yTop + scale * (float)i;
+                        float yPoint = yTop + scale * i;
                         if (i < this.istep - 1)
                         {
                             float xNext = xTop + 100f * this.Fpeak[i + 1] / peak;
-                            float yNext = yTop + scale * (float)(i + 1);
+                            float yNext = yTop + scale * (i + 1);
                             graphics.DrawLine(penBlue, xPoint, yPoint, xNext, yNext);
                         }
                     }
@@ -2651,10 +2651,10 @@ namespace ColumnKL
                         this.jStep1 = Conversions.ToInteger(Module1.Format0(Conversions.ToDouble(this.txtjStep1.Text), 0));
                         this.jStep2 = Conversions.ToInteger(Module1.Format0(Conversions.ToDouble(this.txtjStep2.Text), 0));
                         xLine = xTop;
-                        yLine = yTop + (float)this.jStep1 * scale;
+                        yLine = yTop + this.jStep1 * scale;
                         graphics.DrawLine(penGreen, xLine - 200f, yLine, xLine + 200f, yLine);
                         graphics.DrawString("first step number", fontSmall, new SolidBrush(Color.Green), xLine - 150f, yLine);
-                        yLine = yTop + (float)this.jStep2 * scale;
+                        yLine = yTop + this.jStep2 * scale;
                         graphics.DrawLine(penGreen, xLine - 200f, yLine, xLine + 200f, yLine);
                         graphics.DrawString("second step number", fontSmall, new SolidBrush(Color.Green), xLine - 150f, yLine);
                         if (this.jStep1 > this.jStep2)
@@ -2691,7 +2691,7 @@ namespace ColumnKL
                             }
                         }
                         xLine = xTop;
-                        yLine = yTop + (float)maxStep * scale;
+                        yLine = yTop + maxStep * scale;
                         graphics.DrawLine(penRed2, xLine - 200f, yLine, xLine + 200f, yLine);
                         graphics.DrawString("Max Def. at step number =" + Conversions.ToString(maxStep), fontSmall, new SolidBrush(Color.Red), xLine + 80f, yLine);
                         string text;
@@ -2785,10 +2785,10 @@ namespace ColumnKL
                 xEnd = x1;
                 yEnd = y1 - 30f;
                 picPlan.DrawLine(pen, x1, y1, xEnd, yEnd);
-                xArrow = (float)((double)xEnd - 5.656);
+                xArrow = (float)(xEnd - 5.656);
                 yArrow = (float)(yEnd + 5.656);
                 picPlan.DrawLine(pen, xArrow, yArrow, xEnd, yEnd);
-                xArrow = (float)((double)xEnd + 5.656);
+                xArrow = (float)(xEnd + 5.656);
                 yArrow = (float)(yEnd + 5.656);
                 picPlan.DrawLine(pen, xArrow, yArrow, xEnd, yEnd);
             }
@@ -2797,11 +2797,11 @@ namespace ColumnKL
                 xEnd = x1;
                 yEnd = y1 - 30f;
                 picPlan.DrawLine(pen, x1, y1, xEnd, yEnd);
-                xArrow = (float)((double)x1 - 5.656);
-                yArrow = (float)((double)y1 - 5.656);
+                xArrow = (float)(x1 - 5.656);
+                yArrow = (float)(y1 - 5.656);
                 picPlan.DrawLine(pen, xArrow, yArrow, x1, y1);
-                xArrow = (float)((double)x1 + 5.656);
-                yArrow = (float)((double)y1 - 5.656);
+                xArrow = (float)(x1 + 5.656);
+                yArrow = (float)(y1 - 5.656);
                 picPlan.DrawLine(pen, xArrow, yArrow, x1, y1);
             }
             Font font = new Font("times new roman", 8f, FontStyle.Italic);
@@ -2828,11 +2828,11 @@ namespace ColumnKL
             float xEnd = x1 + 20f;
             float yEnd = y1;
             picPlan.DrawLine(pen, x1, y1, xEnd, yEnd);
-            float xArrow = (float)((double)xEnd - 5.656);
-            float yArrow = (float)((double)yEnd - 5.656);
+            float xArrow = (float)(xEnd - 5.656);
+            float yArrow = (float)(yEnd - 5.656);
             picPlan.DrawLine(pen, xArrow, yArrow, xEnd, yEnd);
-            xArrow = (float)((double)xEnd - 5.656);
-            yArrow = (float)((double)yEnd + 5.656);
+            xArrow = (float)(xEnd - 5.656);
+            yArrow = (float)(yEnd + 5.656);
             picPlan.DrawLine(pen, xArrow, yArrow, xEnd, yEnd);
             Font font = new Font("times new roman", 8f, FontStyle.Italic);
             if (this.optMetric.Checked)
@@ -2863,7 +2863,7 @@ namespace ColumnKL
 
         private void drawTri(Graphics picL, float k0, float L, float x1, float y1)
         {
-            k0 = (float)((double)k0 * 0.45);
+            k0 = (float)(k0 * 0.45);
             float xLeft = x1 - 10f;
             float yBase = y1 + 10f;
             float xRight = x1 + 10f;
@@ -2889,7 +2889,7 @@ namespace ColumnKL
                 float yStart;
                 float xEnd;
                 float yEnd;
-                if (Operators.CompareString(str1, "R", false) == 0)
+                if (str1 == "R")
                 {
                     xStart = x2 + L * k0 / 30f;
                     yStart = y2;
@@ -2898,10 +2898,10 @@ namespace ColumnKL
                     int n = 0;
                     do
                     {
-                        float xTick = xStart - (float)n * L * k0 / 80f;
+                        float xTick = xStart - n * L * k0 / 80f;
                         float yTick = yStart;
-                        float xTickEnd = (float)((double)xTick - 0.707 * (double)L * (double)k0 / 50.0);
-                        float yTickEnd = (float)((double)yTick + 0.707 * (double)L * (double)k0 / 50.0);
+                        float xTickEnd = (float)(xTick - 0.707 * L * k0 / 50.0);
+                        float yTickEnd = (float)(yTick + 0.707 * L * k0 / 50.0);
                         picL.DrawLine(pen, xTick, yTick, xTickEnd, yTickEnd);
                         n++;
                     }
@@ -2916,10 +2916,10 @@ namespace ColumnKL
                     int n = 0;
                     do
                     {
-                        float xTick = xStart - (float)n * L * k0 / 80f;
+                        float xTick = xStart - n * L * k0 / 80f;
                         float yTick = yStart;
-                        float xTickEnd = (float)((double)xTick - 0.707 * (double)L * (double)k0 / 50.0);
-                        float yTickEnd = (float)((double)yTick - 0.707 * (double)L * (double)k0 / 50.0);
+                        float xTickEnd = (float)(xTick - 0.707 * L * k0 / 50.0);
+                        float yTickEnd = (float)(yTick - 0.707 * L * k0 / 50.0);
                         picL.DrawLine(pen, xTick, yTick, xTickEnd, yTickEnd);
                         n++;
                     }
@@ -3054,11 +3054,11 @@ namespace ColumnKL
             int selectedIndex = this.ddlSelSeg.SelectedIndex;
             if (this.Unit0 == 1)
             {
-                this.KL = (float)(3.14 * Math.Pow((double)(this.Es * this.Ii[selectedIndex]) * 1000000.0 / ((double)this.Cr * 1000.0), 0.5));
+                this.KL = (float)(3.14 * Math.Pow(this.Es * this.Ii[selectedIndex] * 1000000.0 / (this.Cr * 1000.0), 0.5));
             }
             else
             {
-                this.KL = (float)(3.14 * Math.Pow((double)(this.Es * this.Ii[selectedIndex] / this.Cr), 0.5));
+                this.KL = (float)(3.14 * Math.Pow(this.Es * this.Ii[selectedIndex] / this.Cr, 0.5));
             }
             if (iOut > 0)
             {
@@ -3183,7 +3183,7 @@ namespace ColumnKL
                     // Imperial Ii is already in in^4.
                     if (this.optMetric.Checked)
                     {
-                        inertia = (float)(1000000.0 * (double)this.getI0(x1, x2));
+                        inertia = (float)(1000000.0 * this.getI0(x1, x2));
                     }
                     else
                     {
@@ -3271,7 +3271,7 @@ namespace ColumnKL
                     int joint = 1;
                     while (joint <= jointCount)
                     {
-                        if (Math.Abs(this.Xjt[joint - 1] - segStart[seg]) > (double)this.Si[seg] / 2.0)
+                        if (Math.Abs(this.Xjt[joint - 1] - segStart[seg]) > this.Si[seg] / 2.0)
                         {
                             break;
                         }
@@ -3374,7 +3374,7 @@ namespace ColumnKL
                 // keeps the signed value at the governing joint for the Dmax-versus-step graph.
                 for (int i = 1; i <= jointCount; i++)
                 {
-                    if (this.CheckJointinList(this.Xjt[i - 1]) > 0 && Math.Abs(this.Def0[3 * i - 2]) > (double)this.Dmax)
+                    if (this.CheckJointinList(this.Xjt[i - 1]) > 0 && Math.Abs(this.Def0[3 * i - 2]) > this.Dmax)
                     {
                         this.Dmax = (float)Math.Abs(this.Def0[3 * i - 2]);
                         this.Dpeak[this.istep] = (float)this.Def0[3 * i - 2];
@@ -3417,7 +3417,7 @@ namespace ColumnKL
                     kk0[i, j] = 0.0;
                 }
             }
-            float length = (float)Math.Pow(Math.Pow((double)(x2 - x1), 2.0) + Math.Pow((double)(y2 - y1), 2.0), 0.5);
+            float length = (float)Math.Pow(Math.Pow(x2 - x1, 2.0) + Math.Pow(y2 - y1, 2.0), 0.5);
             double[,] kl = new double[6, 6];
             this.getKL(Ae, Ie, length, Fe, kl);
             double[,] tr = new double[6, 6];
@@ -3454,7 +3454,7 @@ namespace ColumnKL
             }
             // In metric, modulus is E/1000 (kN/mm^2) and Ie has already been scaled to mm^4, so
             // every term is in kN and mm, matching the kN axial force Fe.
-            KL[0, 0] = (double)(modulus * Ae / Le);
+            KL[0, 0] = modulus * Ae / Le;
             KL[3, 0] = -1.0 * KL[0, 0];
             // This is the bending stiffness plus the consistent geometric stiffness term
             // P/(30L)·[36, 3L, 4L^2, -L^2]. Fe is negative in compression, so each step of added
@@ -3486,7 +3486,7 @@ namespace ColumnKL
         {
             checked
             {
-                float length = (float)Math.Pow(Math.Pow((double)(x2 - x1), 2.0) + Math.Pow((double)(y2 - y1), 2.0), 0.5);
+                float length = (float)Math.Pow(Math.Pow(x2 - x1, 2.0) + Math.Pow(y2 - y1, 2.0), 0.5);
                 for (int i = 0; i <= 5; i++)
                 {
                     for (int j = 0; j <= 5; j++)
@@ -3494,8 +3494,8 @@ namespace ColumnKL
                         Tr[i, j] = 0.0;
                     }
                 }
-                float cos = (x2 - x1) / (float)length;
-                float sin = (y2 - y1) / (float)length;
+                float cos = (x2 - x1) / length;
+                float sin = (y2 - y1) / length;
                 Tr[0, 0] = cos;
                 Tr[1, 1] = cos;
                 Tr[0, 1] = sin;
@@ -3847,7 +3847,7 @@ namespace ColumnKL
                             this.Ii[segment - 1] = Conversions.ToSingle(this.txtIi.Text);
                             this.Hi[segment - 1] = Conversions.ToSingle(this.txthi.Text);
                             this.Fi[segment - 1] = Conversions.ToSingle(this.txtFi.Text);
-                            this.YNi[segment - 1] = (int)Math.Round((double)Conversions.ToSingle(this.txtYNi.Text));
+                            this.YNi[segment - 1] = (int)Math.Round(Conversions.ToSingle(this.txtYNi.Text));
                         }
                         this.updateBeamList0(3);
                         if (!this.CheckSupport0())
@@ -3887,7 +3887,7 @@ namespace ColumnKL
                 {
                     string fileName = this.SaveFileDialog1.FileName;
                     File.WriteAllText(fileName, string.Empty);
-                    StreamWriter streamWriter = My.MyProject.Computer.FileSystem.OpenTextFileWriter(fileName.ToString(), true);
+                    StreamWriter streamWriter = My.MyProject.Computer.FileSystem.OpenTextFileWriter(fileName, true);
                     streamWriter.WriteLine(this.Unit0);
                     streamWriter.WriteLine(this.txtE0.Text);
                     streamWriter.WriteLine(this.txtLimit.Text);
@@ -3906,7 +3906,7 @@ namespace ColumnKL
                         streamWriter.WriteLine(this.YNi[i - 1]);
                     }
                     streamWriter.Close();
-                    this.mess0.Text = " Saved to: " + fileName.ToString();
+                    this.mess0.Text = " Saved to: " + fileName;
                 }
             }
         }
@@ -3923,7 +3923,7 @@ namespace ColumnKL
                 if (dialogResult == DialogResult.OK)
                 {
                     string fileName = this.OpenFileDialog1.FileName;
-                    StreamReader streamReader = My.MyProject.Computer.FileSystem.OpenTextFileReader(fileName.ToString());
+                    StreamReader streamReader = My.MyProject.Computer.FileSystem.OpenTextFileReader(fileName);
                     int unit = Conversions.ToInteger(streamReader.ReadLine());
                     if (unit > 0)
                     {
@@ -3959,7 +3959,7 @@ namespace ColumnKL
                         this.YNi[i - 1] = Conversions.ToInteger(streamReader.ReadLine());
                     }
                     streamReader.Close();
-                    this.mess0.Text = "open file: " + fileName.ToString();
+                    this.mess0.Text = "open file: " + fileName;
                     this.showLV0();
                     this.extractBeam0();
                     this.SetDDLSelSeg();
@@ -4264,7 +4264,7 @@ namespace ColumnKL
         {
             if (this.lvSpan.SelectedIndices.Count > 0 && this.lvSpan.SelectedIndices[0] >= 0)
             {
-                int selectedIndex = Conversions.ToInteger(this.lvSpan.SelectedIndices[0].ToString());
+                int selectedIndex = this.lvSpan.SelectedIndices[0];
                 this.ddlBeam.SelectedIndex = selectedIndex;
             }
         }
