@@ -1936,8 +1936,7 @@ namespace ColumnKL
             this.ddlSelSeg.Items.Clear();
             checked
             {
-                int count = this.Ns;
-                for (int i = 1; i <= count; i++)
+                for (int i = 1; i <= this.Ns; i++)
                 {
                     this.ddlSelSeg.Items.Add(i);
                 }
@@ -1977,8 +1976,7 @@ namespace ColumnKL
                 }
                 this.lvSpan.Columns.Add("Support(1/0)", 90, HorizontalAlignment.Center);
                 this.lvSpan.Items.Clear();
-                int count = this.Ns;
-                for (int i = 1; i <= count; i++)
+                for (int i = 1; i <= this.Ns; i++)
                 {
                     ListViewItem item = new ListViewItem();
                     item.Text = Conversions.ToString(i);
@@ -2034,8 +2032,7 @@ namespace ColumnKL
                     for (int i = 0; i <= lastSeg; i++)
                     {
                         int count = 0;
-                        int lastGap = ne[i] - 2;
-                        for (int j = 0; j <= lastGap; j++)
+                        for (int j = 0; j <= ne[i] - 2; j++)
                         {
                             if (points[i, j + 1] - points[i, j] > maxLen)
                             {
@@ -2046,8 +2043,7 @@ namespace ColumnKL
                                 float step = (points[i, j + 1] - points[i, j]) / parts;
                                 if (parts > 1)
                                 {
-                                    int lastPart = parts - 1;
-                                    for (int k = 1; k <= lastPart; k++)
+                                    for (int k = 1; k <= parts - 1; k++)
                                     {
                                         added[count] = points[i, j] + step * k;
                                         count++;
@@ -2090,8 +2086,7 @@ namespace ColumnKL
                 this.Njt++;
                 for (int i = 0; i <= lastSeg; i++)
                 {
-                    int pointCount = ne[i];
-                    for (int j = 2; j <= pointCount; j++)
+                    for (int j = 2; j <= ne[i]; j++)
                     {
                         this.Xjt[this.Njt] = segStart[i] + points[i, j - 1];
                         this.Njt++;
@@ -2137,8 +2132,7 @@ namespace ColumnKL
                 {
                     bounds[i] = bounds[i - 1] + this.Si[i - 1];
                 }
-                int lastSeg = this.Ns - 1;
-                for (int i = 0; i <= lastSeg; i++)
+                for (int i = 0; i <= this.Ns - 1; i++)
                 {
                     if (x1 >= bounds[i] && x1 <= bounds[i + 1] && this.Dispi[i] > 0)
                     {
@@ -2163,8 +2157,7 @@ namespace ColumnKL
             checked
             {
                 float length = 0f;
-                int lastSeg = this.Ns - 1;
-                for (int i = 0; i <= lastSeg; i++)
+                for (int i = 0; i <= this.Ns - 1; i++)
                 {
                     if (this.Dispi[i] > 0)
                     {
@@ -2205,8 +2198,7 @@ namespace ColumnKL
                 {
                     bounds[i] = bounds[i - 1] + this.Si[i - 1];
                 }
-                int lastSeg = this.Ns - 1;
-                for (int i = 0; i <= lastSeg; i++)
+                for (int i = 0; i <= this.Ns - 1; i++)
                 {
                     if (x1 >= bounds[i] && x1 <= bounds[i + 1] && x2 >= bounds[i] && x2 <= bounds[i + 1])
                     {
@@ -2306,8 +2298,7 @@ namespace ColumnKL
                 {
                     bounds[i] = bounds[i - 1] + this.Si[i - 1];
                 }
-                int lastSeg = this.Ns - 1;
-                for (int i = 0; i <= lastSeg; i++)
+                for (int i = 0; i <= this.Ns - 1; i++)
                 {
                     if (x1 >= bounds[i] && x1 <= bounds[i + 1] && x2 >= bounds[i] && x2 <= bounds[i + 1])
                     {
@@ -2345,8 +2336,7 @@ namespace ColumnKL
                         insertAt = j;
                     }
                 }
-                int count = Ne[i];
-                for (int j = 1; j <= count; j++)
+                for (int j = 1; j <= Ne[i]; j++)
                 {
                     if (j <= insertAt)
                     {
@@ -2394,8 +2384,7 @@ namespace ColumnKL
                 Pen penBlue = new Pen(Color.Blue);
                 Pen penGray = new Pen(Color.LightGray);
                 float totalLength = 0f;
-                int lastSeg = this.Ns - 1;
-                for (int i = 0; i <= lastSeg; i++)
+                for (int i = 0; i <= this.Ns - 1; i++)
                 {
                     totalLength += this.Si[i];
                 }
@@ -2460,8 +2449,7 @@ namespace ColumnKL
                     graphics.DrawLine(penBlack2, xTop, yTop, xBottom, yBottom);
                     float xJoint = xTop;
                     float yJoint = yTop;
-                    int count = this.Ns;
-                    for (int i = 1; i <= count; i++)
+                    for (int i = 1; i <= this.Ns; i++)
                     {
                         if (i > 1 && this.YNi[i - 1] < 1)
                         {
@@ -2985,8 +2973,7 @@ namespace ColumnKL
             {
                 // The swaying-segment marks must be cleared before getDispList, because that
                 // method only ever sets entries to 1.
-                int count = this.Ns;
-                for (int i = 1; i <= count; i++)
+                for (int i = 1; i <= this.Ns; i++)
                 {
                     this.Dispi[i - 1] = 0;
                 }
@@ -3011,8 +2998,7 @@ namespace ColumnKL
                     // 0 has no previous shape, so the copy and the redraw are skipped.
                     if (this.istep > 0)
                     {
-                        int dofs = 3 * this.Njt;
-                        for (int i = 1; i <= dofs; i++)
+                        for (int i = 1; i <= 3 * this.Njt; i++)
                         {
                             this.Def1[i - 1] = this.Def0[i - 1];
                         }
@@ -3083,8 +3069,7 @@ namespace ColumnKL
                 // marked. Marking continues down until a segment that has a support at its top.
                 if (selected == 1)
                 {
-                    int count = this.Ns;
-                    for (int i = 1; i <= count; i++)
+                    for (int i = 1; i <= this.Ns; i++)
                     {
                         if (this.YNi[i - 1] > 0)
                         {
@@ -3120,8 +3105,7 @@ namespace ColumnKL
                             break;
                         }
                     }
-                    int count = this.Ns;
-                    for (int i = selected + 1; i <= count; i++)
+                    for (int i = selected + 1; i <= this.Ns; i++)
                     {
                         if (this.YNi[i - 1] > 0)
                         {
@@ -3160,8 +3144,7 @@ namespace ColumnKL
                         stiffness[i, j] = 0.0;
                     }
                 }
-                int lastElement = this.Njt - 1;
-                for (int element = 1; element <= lastElement; element++)
+                for (int element = 1; element <= this.Njt - 1; element++)
                 {
                     // Joint numbers here are 1-based. Joint j owns the global DOFs 3j-3 (axial),
                     // 3j-2 (lateral) and 3j-1 (rotation). Everything below, including Def0 and
@@ -3346,8 +3329,7 @@ namespace ColumnKL
                 {
                     if (i - 1 + 6 < 3 * this.Njt)
                     {
-                        int lastCol = i - 1 + 6;
-                        for (int j = i; j <= lastCol; j++)
+                        for (int j = i; j <= i - 1 + 6; j++)
                         {
                             band[i, j - i + 1] = fullK[i, j];
                         }
@@ -3530,15 +3512,12 @@ namespace ColumnKL
         {
             checked
             {
-                int num = m - 1;
-                for (int i = 0; i <= num; i++)
+                for (int i = 0; i <= m - 1; i++)
                 {
-                    int num2 = k - 1;
-                    for (int j = 0; j <= num2; j++)
+                    for (int j = 0; j <= k - 1; j++)
                     {
                         CC[i, j] = 0.0;
-                        int num3 = n - 1;
-                        for (int l = 0; l <= num3; l++)
+                        for (int l = 0; l <= n - 1; l++)
                         {
                             CC[i, j] += AA[i, l] * BB[l, j];
                         }
@@ -3603,8 +3582,7 @@ namespace ColumnKL
             checked
             {
                 int[] newYNi = new int[11];
-                int count = this.Ns;
-                for (int j = 1; j <= count; j++)
+                for (int j = 1; j <= this.Ns; j++)
                 {
                     if (j < i)
                     {
@@ -3626,8 +3604,7 @@ namespace ColumnKL
                     }
                 }
                 this.Ns--;
-                int oldCount = this.Ns + 1;
-                for (int j = 1; j <= oldCount; j++)
+                for (int j = 1; j <= this.Ns + 1; j++)
                 {
                     this.Si[j - 1] = 0f;
                     this.Ai[j - 1] = 0f;
@@ -3636,8 +3613,7 @@ namespace ColumnKL
                     this.Fi[j - 1] = 0f;
                     this.YNi[j - 1] = 0;
                 }
-                int newCount = this.Ns;
-                for (int j = 1; j <= newCount; j++)
+                for (int j = 1; j <= this.Ns; j++)
                 {
                     this.Si[j - 1] = newSi[j - 1];
                     this.Ai[j - 1] = newAi[j - 1];
@@ -3676,8 +3652,7 @@ namespace ColumnKL
                 }
                 else
                 {
-                    int count = this.Ns;
-                    for (int j = 1; j <= count; j++)
+                    for (int j = 1; j <= this.Ns; j++)
                     {
                         if (j < i)
                         {
@@ -3773,8 +3748,7 @@ namespace ColumnKL
                     this.bnApply.Enabled = true;
                     this.mess0.Text = "";
                 }
-                int count = this.Ns;
-                for (int i = 1; i <= count; i++)
+                for (int i = 1; i <= this.Ns; i++)
                 {
                     this.Dispi[i - 1] = 0;
                 }
@@ -3859,8 +3833,7 @@ namespace ColumnKL
                             this.bnApply.Enabled = true;
                             this.mess0.Text = "";
                         }
-                        int count = this.Ns;
-                        for (int i = 1; i <= count; i++)
+                        for (int i = 1; i <= this.Ns; i++)
                         {
                             this.Dispi[i - 1] = 0;
                         }
@@ -3895,8 +3868,7 @@ namespace ColumnKL
                     streamWriter.WriteLine(this.ddlLeft.SelectedIndex);
                     streamWriter.WriteLine(this.ddlRight.SelectedIndex);
                     streamWriter.WriteLine(this.Ns);
-                    int count = this.Ns;
-                    for (int i = 1; i <= count; i++)
+                    for (int i = 1; i <= this.Ns; i++)
                     {
                         streamWriter.WriteLine(this.Si[i - 1]);
                         streamWriter.WriteLine(this.Ai[i - 1]);
@@ -3948,8 +3920,7 @@ namespace ColumnKL
                     this.ddlLeft.SelectedIndex = Conversions.ToInteger(streamReader.ReadLine());
                     this.ddlRight.SelectedIndex = Conversions.ToInteger(streamReader.ReadLine());
                     this.Ns = Conversions.ToInteger(streamReader.ReadLine());
-                    int count = this.Ns;
-                    for (int i = 1; i <= count; i++)
+                    for (int i = 1; i <= this.Ns; i++)
                     {
                         this.Si[i - 1] = Conversions.ToSingle(streamReader.ReadLine());
                         this.Ai[i - 1] = Conversions.ToSingle(streamReader.ReadLine());
@@ -3976,8 +3947,7 @@ namespace ColumnKL
         {
             checked
             {
-                int count = this.Ns;
-                for (int i = 1; i <= count; i++)
+                for (int i = 1; i <= this.Ns; i++)
                 {
                     this.Dispi[i - 1] = 0;
                 }
@@ -4045,8 +4015,7 @@ namespace ColumnKL
                             this.bnApply.Enabled = true;
                             this.mess0.Text = "";
                         }
-                        int count = this.Ns;
-                        for (int i = 1; i <= count; i++)
+                        for (int i = 1; i <= this.Ns; i++)
                         {
                             this.Dispi[i - 1] = 0;
                         }
@@ -4172,8 +4141,7 @@ namespace ColumnKL
                 this.Label21.Text = "kN";
                 this.txtKL.Text = Module1.Format0(Conversions.ToSingle(this.txtKL.Text) * 25.4, 0);
                 this.Label20.Text = "mm";
-                int lastSeg = this.Ns - 1;
-                for (int i = 0; i <= lastSeg; i++)
+                for (int i = 0; i <= this.Ns - 1; i++)
                 {
                     this.Si[i] = Conversions.ToSingle(Module1.Format0(this.Si[i] * 25.4, 0));
                     this.Ai[i] = Conversions.ToSingle(Module1.Format0(this.Ai[i] * 645.16, 0));
@@ -4212,8 +4180,7 @@ namespace ColumnKL
                 this.Label21.Text = "kips";
                 this.txtKL.Text = Module1.Format0(Conversions.ToSingle(this.txtKL.Text) / 25.4, 2);
                 this.Label20.Text = "in.";
-                int lastSeg = this.Ns - 1;
-                for (int i = 0; i <= lastSeg; i++)
+                for (int i = 0; i <= this.Ns - 1; i++)
                 {
                     this.Si[i] = Conversions.ToSingle(Module1.Format0(this.Si[i] / 25.4, 2));
                     this.Ai[i] = Conversions.ToSingle(Module1.Format0(this.Ai[i] / 645.16, 2));
@@ -4264,8 +4231,7 @@ namespace ColumnKL
         {
             if (this.lvSpan.SelectedIndices.Count > 0 && this.lvSpan.SelectedIndices[0] >= 0)
             {
-                int selectedIndex = this.lvSpan.SelectedIndices[0];
-                this.ddlBeam.SelectedIndex = selectedIndex;
+                this.ddlBeam.SelectedIndex = this.lvSpan.SelectedIndices[0];
             }
         }
 
