@@ -2732,7 +2732,7 @@ namespace ColumnKL
                     {
                         if (this.YNi[i] > 0)
                         {
-                            this.drawGan(picPlan, k, Lt, x, y);
+                            this.drawLink(picPlan, k, Lt, x, y);
                         }
                         y += this.Si[i] * k;
                     }
@@ -2743,7 +2743,7 @@ namespace ColumnKL
                 }
                 else if (this.ddlLeft.SelectedIndex == 1)
                 {
-                    this.drawGan(picPlan, k, Lt, x1, y1);
+                    this.drawLink(picPlan, k, Lt, x1, y1);
                 }
                 if (this.ddlRight.SelectedIndex == 1)
                 {
@@ -2760,7 +2760,7 @@ namespace ColumnKL
         /// Load arrows point up for positive (tension) and down onto the joint for compression,
         /// matching the sign rule in the Fi tooltip.
         /// </summary>
-        private void drawAxial0(Graphics picPlan, float x1, float y1, float Load8)
+        private void drawAxial0(Graphics picPlan, float x1, float y1, float load)
         {
             x1 -= 25f;
             Pen pen = new Pen(Color.Green);
@@ -2768,7 +2768,7 @@ namespace ColumnKL
             float yEnd;
             float xArrow;
             float yArrow;
-            if (Load8 > 0f)
+            if (load > 0f)
             {
                 xEnd = x1;
                 yEnd = y1 - 30f;
@@ -2795,11 +2795,11 @@ namespace ColumnKL
             Font font = new Font("times new roman", 8f, FontStyle.Italic);
             if (this.optMetric.Checked)
             {
-                picPlan.DrawString(Module1.Format0(Load8, 1) + " kN", font, Brushes.Black, xEnd - 80f, yEnd);
+                picPlan.DrawString(Module1.Format0(load, 1) + " kN", font, Brushes.Black, xEnd - 80f, yEnd);
             }
             else
             {
-                picPlan.DrawString(Module1.Format0(Load8, 1) + " kips", font, Brushes.Black, xEnd - 80f, yEnd);
+                picPlan.DrawString(Module1.Format0(load, 1) + " kips", font, Brushes.Black, xEnd - 80f, yEnd);
             }
             pen.Dispose();
             font.Dispose();
@@ -2835,7 +2835,7 @@ namespace ColumnKL
             font.Dispose();
         }
 
-        private void drawGan(Graphics picL, float k0, float L, float x1, float y1)
+        private void drawLink(Graphics picL, float k0, float L, float x1, float y1)
         {
             float xStart = x1 - 3f;
             float yStart = y1;
@@ -2867,7 +2867,7 @@ namespace ColumnKL
         /// The hatch length scales with the drawing scale and total length. "R" hatches below the
         /// line (the bottom end); anything else hatches above it (the top end).
         /// </summary>
-        private void drawFix(Graphics picL, float k0, float L, float x2, float y2, string str1)
+        private void drawFix(Graphics picL, float k0, float L, float x2, float y2, string side)
         {
             checked
             {
@@ -2877,7 +2877,7 @@ namespace ColumnKL
                 float yStart;
                 float xEnd;
                 float yEnd;
-                if (str1 == "R")
+                if (side == "R")
                 {
                     xStart = x2 + L * k0 / 30f;
                     yStart = y2;
@@ -3407,8 +3407,8 @@ namespace ColumnKL
             double[,] trT = new double[6, 6];
             this.getTrT(x1, y1, x2, y2, trT);
             double[,] temp = new double[6, 6];
-            this.MUL8(trT, kl, 6, 6, 6, temp);
-            this.MUL8(temp, tr, 6, 6, 6, kk0);
+            this.Multiply(trT, kl, 6, 6, 6, temp);
+            this.Multiply(temp, tr, 6, 6, 6, kk0);
         }
 
         /// <summary>
@@ -3508,7 +3508,7 @@ namespace ColumnKL
         /// Computes CC = AA·BB for an m×n by n×k product. CC must be a separate array from the
         /// inputs, because each entry is zeroed before it is summed.
         /// </summary>
-        private void MUL8(double[,] AA, double[,] BB, int m, int n, int k, double[,] CC)
+        private void Multiply(double[,] AA, double[,] BB, int m, int n, int k, double[,] CC)
         {
             checked
             {
